@@ -102,9 +102,9 @@ public class BananaControl : toon {
 			dir = -1f;
 		}
 
-		// Speed ramps up by acc each physics step and stops growing once it passes maxSpeed, so
-		// the cap can overshoot by up to one acc (10 becomes 10.5).
-		if (speed <= maxSpeed) {
+		// Speed ramps up by acc each physics step and stops growing once one more acc would pass
+		// maxSpeed.
+		if (speed + acc <= maxSpeed) {
 			speed += acc;
 		} 
 

@@ -34,6 +34,25 @@ namespace UnityEngine {
 			held = new HashSet<string>(keys);
 		}
 
+		/// <summary>Starts the player anew: time at 0, no keys held.</summary>
+		public static void Reset () {
+			frame = 0; time = 0;
+			Time.time = Time.deltaTime = 0; Time.timeScale = 1;
+			held.Clear(); last.Clear();
+			levelToLoad = -1;
+		}
+
+		/// <summary>An object by name or path, active or not, in the scene.</summary>
+		public static GameObject FindAny (string name) {
+			string[] parts = name.Split('/');
+			foreach (GameObject go in objects) {
+				if (go.name != parts[0] || go.prefab) continue;
+				Transform t = parts.Length == 1 ? go.transform : go.transform.Find(string.Join("/", parts, 1, parts.Length - 1));
+				if (t != null) return t.gameObject;
+			}
+			return null;
+		}
+
 		/// <summary>Destroys the scene and builds scene index level in its place.</summary>
 		public static void LoadScene (int level) {
 			foreach (GameObject go in objects) go.destroyed = true;

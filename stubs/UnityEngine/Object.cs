@@ -127,6 +127,10 @@ namespace UnityEngine {
 			return null;
 		}
 
+		public T[] GetComponents<T> () where T : class {
+			return components.FindAll(c => c is T && !c.destroyed).ConvertAll(c => c as T).ToArray();
+		}
+
 		/// <summary>Components of this object and its active children.</summary>
 		public T[] GetComponentsInChildren<T> () where T : class {
 			var list = new List<T>();
