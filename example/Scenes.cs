@@ -6,6 +6,8 @@ using UnityEngine;
 public static class Scenes {
 	public const int Ground = 8, Hero = 9, Enemy = 10;
 	static GameObject gui, cam, hero, fader;
+	static GameObject front, station;
+	static readonly Sprite arrow = new Sprite { name = "arrow" }, padlock = new Sprite { name = "lock" };
 	static progressStorage storage;
 
 	public static void Build (int scene) {
@@ -15,11 +17,16 @@ public static class Scenes {
 			return;
 		}
 		Shared();
-		GameObject front = PoliceStationFront();
+		front = Level("levelpoliceStationFront");
+		station = Level("levelPoliceStation");
+		PoliceStationFront();
 		PoliceStation();
 		storage.spawnPoint = front.transform.Find("spawnPoint");
 		storage.spawnLevel = storage.currentLevel = front;
+		foreach (GameObject level in new[] { station }) level.SetActive(false);
 	}
+
+	static GameObject Level (string name) { return Obj(name, null, 0, 0, 0, 0, false, "Untagged", 0); }
 
 	/// <summary>One object: name, parent, local position, box (none when w is 0), tag, layer and
 	/// components.</summary>
@@ -95,25 +102,82 @@ public static class Scenes {
 		return shot;
 	}
 
-	/// <summary>The start level, west of the station: bounds x -10..8, y -0.5..18.</summary>
-	static GameObject PoliceStationFront () {
-		GameObject level = Obj("levelpoliceStationFront", null, 0, 0, 0, 0, false, "Untagged", 0);
+	static GameObject Point (string name, GameObject parent, float x, float y) {
+		return Obj(name, parent, x, y, 0, 0, false, "Untagged", 0);
+	}
+
+	/// <summary>A door to next (or, with none, to spawn within the level), with its indicator.</summary>
+	static enterArea Door (string name, GameObject level, float x, float y, GameObject next, GameObject spawn, float size, int track) {
+		GameObject door = Obj(name, level, x, y, 1.5f, 3, true, "enterArea", 0, typeof(enterArea));
+		GameObject indicator = Obj("indicator", door, 0, 2.5f, 0, 0, false, "Untagged", 0, typeof(SpriteRenderer));
+		indicator.SetActive(false);
+		var area = Get<enterArea>(door);
+		area.indicator = indicator;
+		area.sprArrow = arrow;
+		area.sprLock = padlock;
+		area.nextLevelObject = next;
+		area.currentLevelObject = level;
+		area.heroNextSpawnPoint = spawn.transform;
+		area.cameraSize = size;
+		area.trackNumber = track;
+		area.doorClips = new AudioClip[0];
+		return area;
+	}
+
+	/// <summary>Someone to talk to: the talk range, with its bouncing prompt above.</summary>
+	static textOverhead Speaker (string name, GameObject level, float x, float y, int charNum, int forceConv) {
+		GameObject speaker = Obj(name, level, x, y, 3, 3, true, "invisElement", 0, typeof(Animator), typeof(textOverhead), typeof(indicateDialog));
+		GameObject prompt = Obj("prompt", speaker, 0, 2.5f, 0, 0, false, "Untagged", 0, typeof(SpriteRenderer));
+		prompt.SetActive(false);
+		Get<indicateDialog>(speaker).indicator = prompt;
+		var talk = Get<textOverhead>(speaker);
+		talk.charNum = charNum;
+		talk.forceConv = forceConv;
+		return talk;
+	}
+
+	static void Pickup (string name, GameObject level, float x, float y, Type kind) {
+		Obj(name, level, x, y, 1, 1, true, "Untagged", 0, kind, typeof(SpriteRenderer));
+	}
+
+	/// <summary>The start level, west of the station: bounds x -10..8, y -0.5..18. Carl stands
+	/// outside, the station door is east, and a side door leads round to the east end.</summary>
+	static void PoliceStationFront () {
+		GameObject level = front;
 		Solid("floor", level, 0, -2, 60, 1);
 		Solid("wallWest", level, -22, 8, 1, 20);
 		Solid("wallEast", level, 22, 8, 1, 20);
-		Obj("spawnPoint", level, -5, -1, 0, 0, false, "Untagged", 0);
-		return level;
+		Point("spawnPoint", level, -5, -1);
+		Speaker("Carl", level, 0, 0, 6, 0);
+		Door("toPoliceStation", level, 5, 0, station, Point("fromFront", station, -12, 29), 8, 1);
+		Door("sideDoor", level, -12, 0, null, Point("eastEnd", level, 15, 0), 12, 0);
 	}
 
-	/// <summary>The station: ground floor and the Chief's office on the top floor; bounds x -8..9,
-	/// y 28..52.</summary>
-	static GameObject PoliceStation () {
-		GameObject level = Obj("levelPoliceStation", null, 0, 0, 0, 0, false, "Untagged", 0);
+	/// <summary>The station: bounds x -8..9, y 28..52. Rene, Marty and the pickups on the ground
+	/// floor with the stairs up to the Chief's office on the top floor.</summary>
+	static void PoliceStation () {
+		GameObject level = station;
+		level.AddComponent<PoliceStation>();
 		Solid("floor", level, 0, 27, 40, 1);
 		Solid("topFloor", level, 0, 39, 40, 1);
 		Solid("wallWest", level, -18, 40, 1, 30);
 		Solid("wallEast", level, 18, 40, 1, 30);
-		level.SetActive(false);
-		return level;
+		Door("toFront", level, -15, 29, front, Point("fromStation", front, 2, 0), 12, 0);
+		Speaker("Rene", level, -9, 29, 3, 0);
+		Speaker("Marty", level, -5, 29, 9, 0);
+		Pickup("_pickupBadge", level, -2, 28.5f, typeof(badgePickup));
+		Pickup("_pickupBananaGun", level, 1, 28.5f, typeof(bananaGunPickup));
+		Pickup("_pickupCuffs", level, 4, 28.5f, typeof(cuffPickup));
+		GameObject stairs = Obj("stairs", level, 7, 29, 2, 3, true, "Untagged", 0, typeof(transferCharacter), typeof(indicatorArrow), typeof(Animator));
+		GameObject stairsArrow = Obj("arrow", stairs, 0, 2.5f, 0, 0, false, "Untagged", 0, typeof(SpriteRenderer));
+		stairsArrow.SetActive(false);
+		Get<indicatorArrow>(stairs).arrow = stairsArrow;
+		Get<transferCharacter>(stairs).transferPoint = Point("officeLanding", level, 7, 41).transform;
+		Speaker("chiefDole", level, 0, 41, 1, 0);
+		// The Chief's second talk, for after the boss.
+		Speaker("chiefDoleDebrief", level, 14, 29, 1, 1);
+		Obj("strawberryBaddie", level, 10, 29, 0, 0, false, "Untagged", 0, typeof(SpriteRenderer));
+		Obj("strawberryMoldy", level, 10, 29, 0, 0, false, "Untagged", 0, typeof(SpriteRenderer));
+		Get<PoliceStation>(level).tolevelBananLevel = Door("tolevelBananLevel", level, 12, 29, null, Point("bananEntry", level, 12, 29), 10, 5).gameObject;
 	}
 }

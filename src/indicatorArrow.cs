@@ -26,9 +26,10 @@ public class indicatorArrow : MonoBehaviour {
 		}
 	}
 	
-	////In position where the indicator is active
+	////In position where the indicator is active; checked on every physics step in the trigger,
+	////since the hero's centre is still outside the box on the step he first touches it
 	///////////////////////////////////////////////
-	void OnTriggerEnter2D(Collider2D col) {
+	void OnTriggerStay2D(Collider2D col) {
 
 		//Turn the indicator on
 		if ((col.gameObject.tag == "Player")&&(entered == false)) {

@@ -21,6 +21,31 @@ public class Play {
 		return this;
 	}
 
+	/// <summary>Holds left or right (with any other keys) frame by frame until the hero is past x.</summary>
+	public Play WalkTo (float x, string keys = "") {
+		for (int i = 0; i < 1000; i++) {
+			float at = Hero.transform.position.x;
+			if (System.Math.Abs(at - x) < 0.3f) break;
+			Host.Do("1 " + (at < x ? "right " : "left ") + keys);
+		}
+		return this;
+	}
+
+	/// <summary>Holds the keys until the hero is taken somewhere else (a jump of over 2 units).</summary>
+	public Play Through (string keys) {
+		for (int i = 0; i < 100; i++) {
+			Vector3 at = Hero.transform.position;
+			Host.Do("1 " + keys);
+			if ((Hero.transform.position - at).magnitude > 2) break;
+		}
+		return this;
+	}
+
+	/// <summary>From the start, through the front door into the station.</summary>
+	public Play ToStation () {
+		return WalkTo(3).Through("right up");
+	}
+
 	public static GameObject Obj (string name) { return Engine.FindAny(name); }
 	public static T Get<T> (string name) where T : class { return Engine.FindAny(name).GetComponent<T>(); }
 	public static Vector3 Pos (string name) { return Engine.FindAny(name).transform.position; }
