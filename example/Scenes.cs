@@ -6,7 +6,7 @@ using UnityEngine;
 public static class Scenes {
 	public const int Ground = 8, Hero = 9, Enemy = 10;
 	static GameObject gui, cam, hero, fader;
-	static GameObject front, station;
+	static GameObject front, station, road, field;
 	static readonly Sprite arrow = new Sprite { name = "arrow" }, padlock = new Sprite { name = "lock" };
 	static progressStorage storage;
 
@@ -19,11 +19,15 @@ public static class Scenes {
 		Shared();
 		front = Level("levelpoliceStationFront");
 		station = Level("levelPoliceStation");
+		road = Level("levelRoadToStrawberry");
+		field = Level("levelStrawberry");
 		PoliceStationFront();
 		PoliceStation();
+		RoadToStrawberry();
+		StrawberryField();
 		storage.spawnPoint = front.transform.Find("spawnPoint");
 		storage.spawnLevel = storage.currentLevel = front;
-		foreach (GameObject level in new[] { station }) level.SetActive(false);
+		foreach (GameObject level in new[] { station, road, field }) level.SetActive(false);
 	}
 
 	static GameObject Level (string name) { return Obj(name, null, 0, 0, 0, 0, false, "Untagged", 0); }
@@ -45,6 +49,17 @@ public static class Scenes {
 
 	static GameObject Solid (string name, GameObject parent, float x, float y, float w, float h) {
 		return Obj(name, parent, x, y, w, h, false, "Untagged", Ground);
+	}
+
+	/// <summary>The controller asset's part: "trigger>state" or "trigger>state>event,event".</summary>
+	static Animator States (GameObject go, params string[] map) {
+		var anim = Get<Animator>(go) ?? go.AddComponent<Animator>();
+		foreach (string entry in map) {
+			string[] part = entry.Split('>');
+			anim.states[part[0]] = part[1];
+			if (part.Length > 2) anim.events[part[0]] = part[2].Split(',');
+		}
+		return anim;
 	}
 
 	static T Get<T> (GameObject go) where T : class { return go.GetComponent<T>(); }
@@ -84,22 +99,42 @@ public static class Scenes {
 		control.whatIsGround = 1 << Ground;
 		control.jumpClips = new[] { Clip("jump") };
 		Get<heroHealth>(hero).hurtClips = new AudioClip[0];
-		Get<BananaGun>(gun).banana = Get<Rigidbody2D>(BananaShotPrefab());
+		Get<BananaGun>(gun).banana = Get<Rigidbody2D>(ShotPrefab("bananaShot", 75));
 		Get<BananaGun>(gun).shotClips = new AudioClip[0];
 
 		fader = Obj("_screenFader", null, 0, 0, 0, 0, false, "Untagged", 0, typeof(GUITexture), typeof(screenFader));
 		Get<GUITexture>(fader).color = new Color(0, 0, 0, 0);
 	}
 
-	static GameObject BananaShotPrefab () {
+	/// <summary>A banana (or a hitman's strawberry) shot that leaves a splat.</summary>
+	static GameObject ShotPrefab (string name, float lift) {
 		GameObject splat = Obj("bananaSplat", null, 0, 0, 0, 0, false, "Untagged", 0, typeof(SpriteRenderer), typeof(bananaSplat));
 		splat.prefab = true;
 		Get<bananaSplat>(splat).splatClips = new AudioClip[0];
-		GameObject shot = Obj("bananaShot", null, 0, 0, 0.4f, 0.4f, true, "projectile", 0, typeof(Rigidbody2D), typeof(SpriteRenderer), typeof(bananaShot));
+		GameObject shot = Obj(name, null, 0, 0, 0.4f, 0.4f, true, "projectile", 0, typeof(Rigidbody2D), typeof(SpriteRenderer), typeof(bananaShot));
 		shot.prefab = true;
 		Get<bananaShot>(shot).splat = splat;
 		Get<bananaShot>(shot).bananaSprite = Get<SpriteRenderer>(shot);
+		Get<bananaShot>(shot).shotYVelocity = lift;
 		return shot;
+	}
+
+	/// <summary>A strawberry thug walking left, its front and back colliders sticking out.</summary>
+	static GameObject Thug (string name, GameObject parent, float x, float y, levelController counter) {
+		GameObject thug = Obj(name, parent, x, y, 1, 1.5f, false, "BadStrawberry", Enemy, typeof(Rigidbody2D), typeof(AI_Strawberry));
+		States(thug, "Attack>attack", "stun>stunned", "free>Idle", "Arrested>arrested>Arrested");
+		Point("edgeCheck", thug, -0.8f, -1);
+		Point("heroCheck", thug, -4, 0);
+		Point("groundCheck", thug, 0, -0.9f);
+		Obj("frontAttack", thug, -0.6f, 0.1f, 0.3f, 1, false, "Damage", Enemy, typeof(strawberryAttack));
+		GameObject back = Obj("backCatch", thug, 0.6f, 0.1f, 0.3f, 1, false, "Catch", Enemy, typeof(arrestStrawberry));
+		Get<arrestStrawberry>(back).cuffClips = Get<arrestStrawberry>(back).arrestClips = new AudioClip[0];
+		var ai = Get<AI_Strawberry>(thug);
+		ai.groundLayers = 1 << Ground;
+		ai.heroLayer = 1 << Hero;
+		ai.attackClips = new AudioClip[0];
+		ai.lControl = counter;
+		return thug;
 	}
 
 	static GameObject Point (string name, GameObject parent, float x, float y) {
@@ -151,6 +186,7 @@ public static class Scenes {
 		Speaker("Carl", level, 0, 0, 6, 0);
 		Door("toPoliceStation", level, 5, 0, station, Point("fromFront", station, -12, 29), 8, 1);
 		Door("sideDoor", level, -12, 0, null, Point("eastEnd", level, 15, 0), 12, 0);
+		Door("toRoadToStrawberry", level, 18, 0, road, Point("fromFront", road, 92, 0), 12, 2);
 	}
 
 	/// <summary>The station: bounds x -8..9, y 28..52. Rene, Marty and the pickups on the ground
@@ -179,5 +215,105 @@ public static class Scenes {
 		Obj("strawberryBaddie", level, 10, 29, 0, 0, false, "Untagged", 0, typeof(SpriteRenderer));
 		Obj("strawberryMoldy", level, 10, 29, 0, 0, false, "Untagged", 0, typeof(SpriteRenderer));
 		Get<PoliceStation>(level).tolevelBananLevel = Door("tolevelBananLevel", level, 12, 29, null, Point("bananEntry", level, 12, 29), 10, 5).gameObject;
+	}
+
+	/// <summary>The road: bounds x 87..137, y -0.5..32. The way on to the field is west; the
+	/// Foreman and Milky stand east of the entry, and two thugs walk between an invisible wall
+	/// and the ledge at the road's east end.</summary>
+	static void RoadToStrawberry () {
+		GameObject level = road;
+		var clear = level.AddComponent<roadToStrawberry>();
+		clear.totalEnemies = 2;
+		Solid("floor", level, 107.5f, -2, 55, 1);
+		Solid("lowerRoad", level, 145, -8, 20, 1);
+		Solid("wallWest", level, 79, 8, 1, 20);
+		Solid("wallEast", level, 155, 0, 1, 20);
+		var way = Obj("toStrawberryField", level, 84, 0, 1, 3, true, "Untagged", 0, typeof(nextLevel));
+		var next = Get<nextLevel>(way);
+		next.nextLevelObject = field;
+		next.currentLevelObject = level;
+		next.heroNextSpawnPoint = Point("fromRoad", field, 212, 29.5f).transform;
+		next.cameraSize = 12;
+		next.trackNumber = 3;
+		Speaker("foremanGeorge", level, 95, 0, 2, 0);
+		GameObject milky = Obj("milky", level, 99, -0.5f, 3, 3, true, "invisElement", 0, typeof(milkyAI));
+		States(milky, "stand>Idle_standing", "sit>Idle");
+		GameObject talkRange = Obj("talkRange", milky, 0, 2, 0, 0, false, "Untagged", 0, typeof(Animator));
+		Obj("indicatearrow", talkRange, 0, 0.5f, 0, 0, false, "Untagged", 0, typeof(SpriteRenderer));
+		Get<milkyAI>(milky).spawnLevel = level;
+		Obj("litter", level, 103, -1.3f, 0, 0, false, "Untagged", 0, typeof(objectCleaner), typeof(SpriteRenderer));
+		Obj("invisWall", level, 106, 0, 0.5f, 4, true, "invisWall", 0);
+		Thug("strawberryThug1", level, 115, -0.75f, clear);
+		Thug("strawberryThug2", level, 128, -0.75f, clear);
+	}
+
+	/// <summary>The field: bounds x 208..264, y 29..43. West of the entry a pit with a moving
+	/// platform across it and a thug spawner beyond; east the trigger event, the tag logger, a
+	/// flame overhead and the hitman; the backgrounds behind.</summary>
+	static void StrawberryField () {
+		GameObject level = field;
+		Solid("westFloor", level, 194, 28, 12, 1);
+		Solid("floor", level, 244, 28, 72, 1);
+		GameObject westWall = Solid("wallWest", level, 187, 35, 1, 20);
+		westWall.tag = "barrier";
+		Solid("wallEast", level, 280.5f, 35, 1, 20);
+		Obj("pit", level, 204, 20, 12, 2, true, "Untagged", 0, typeof(Remover));
+		GameObject platform = Obj("platform", level, 201.5f, 28.25f, 3, 0.5f, false, "Untagged", Ground, typeof(Rigidbody2D), typeof(horizontalPlatform));
+		Get<Rigidbody2D>(platform).isKinematic = true;
+		Get<horizontalPlatform>(platform).startPoint = Point("platformStart", level, 201.5f, 28.25f).transform;
+		Get<horizontalPlatform>(platform).endPoint = Point("platformEnd", level, 206.5f, 28.25f).transform;
+		GameObject thug = Thug("strawberryThug", null, 0, 0, null);
+		thug.prefab = true;
+		var spawner = Obj("baddieSpawner", level, 193, 29.25f, 0, 0, false, "Untagged", 0, typeof(baddieSpawner), typeof(ParticleSystem));
+		Get<baddieSpawner>(spawner).enemy = thug;
+		var events = Obj("triggerEvent", level, 215, 29.5f, 2, 3, true, "invisElement", 0, typeof(triggerEvent));
+		States(events, "play>playing", "stop>Idle");
+		Get<triggerEvent>(events).triggerString = "play";
+		Get<triggerEvent>(events).waitForSec = 1;
+		Obj("tagLogger", level, 218, 29.5f, 1, 3, true, "invisElement", 0, typeof(test));
+		var flame = Obj("flame", level, 222, 31.5f, 1, 1.4f, true, "Damage", 0, typeof(FireControl));
+		States(flame, "flameOn>burning", "idleOn>idle");
+		Hitman("strawberryHitman", level, 234, 29.25f);
+		Backgrounds(level);
+	}
+
+	/// <summary>A hitman facing right, its gun in front and its back catch behind.</summary>
+	static void Hitman (string name, GameObject level, float x, float y) {
+		GameObject hitman = Obj(name, level, x, y, 1, 1.5f, false, "StrawberryHitman", Enemy, typeof(Rigidbody2D), typeof(strawberryHitman));
+		States(hitman, "turn>turning", "shoot>shooting>playFire", "stun>stunned", "free>Idle", "Arrested>arrested>Arrested");
+		Point("behindYou", hitman, -6, 0);
+		Point("shootHero", hitman, 8, 0);
+		GameObject gun = Obj("Gun", hitman, 0.8f, 0.2f, 0, 0, false, "Untagged", 0, typeof(strawGun));
+		Get<strawGun>(gun).strawberry = Get<Rigidbody2D>(ShotPrefab("strawberryShot", 0));
+		Get<strawGun>(gun).shotClips = new AudioClip[0];
+		GameObject back = Obj("backCatch", hitman, -0.6f, 0.1f, 0.3f, 1, false, "Catch", Enemy, typeof(arrestStrawberry));
+		Get<arrestStrawberry>(back).cuffClips = Get<arrestStrawberry>(back).arrestClips = new AudioClip[0];
+		Get<strawberryHitman>(hitman).heroLayer = 1 << Hero;
+	}
+
+	/// <summary>Three layers that move against the camera, and clouds crossing above.</summary>
+	static void Backgrounds (GameObject level) {
+		GameObject backs = Obj("backgrounds", level, 236, 36, 0, 0, false, "Untagged", 0, typeof(Background));
+		var layers = new Transform[3];
+		for (int i = 0; i < 3; i++) layers[i] = Obj("layer" + i, backs, 0, 0, 0, 0, false, "Untagged", 0, typeof(SpriteRenderer)).transform;
+		var background = Get<Background>(backs);
+		background.backgrounds = layers;
+		background.parallaxScale = 0.5f;
+		background.parallaxReductionFactor = 0.5f;
+		background.smoothing = 5;
+		GameObject cloud = Obj("cloud", null, 0, 0, 0, 0, false, "Untagged", 0, typeof(Rigidbody2D), typeof(SpriteRenderer));
+		cloud.prefab = true;
+		Get<Rigidbody2D>(cloud).isKinematic = true;
+		var spawner = Get<backgroundSpawner>(Obj("clouds", level, 236, 0, 0, 0, false, "Untagged", 0, typeof(backgroundSpawner)));
+		spawner.backgroundProp = Get<Rigidbody2D>(cloud);
+		spawner.leftSpawnPosX = 200;
+		spawner.rightSpawnPosX = 272;
+		spawner.minSpawnPosY = 36;
+		spawner.maxSpawnPosY = 42;
+		spawner.minTimeBetweenSpawns = 1;
+		spawner.maxTimeBetweenSpawns = 2;
+		spawner.minSpeed = 4;
+		spawner.maxSpeed = 8;
+		spawner.startHot = true;
 	}
 }

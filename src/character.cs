@@ -22,8 +22,7 @@ public class character {
 	
 	//sets the current conversation if it is within the array
 	public void setcurrConv(int convNum) {
-		// Only the upper bound is checked; a negative number is still accepted.
-		if (convNum < convrsSize) {
+		if (convNum >= 0 && convNum < convrsSize) {
 			currConv = convNum;
 		} else {
 			Debug.Log("void setcurrConv(int convNum): number of out of range of array");

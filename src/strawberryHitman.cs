@@ -55,9 +55,9 @@ public class strawberryHitman : toon
 
 	void FixedUpdate ()
 	{
-		// Since || is used, detection keeps running unless the hitman is both arrested and
-		// stunned; shootHero checks both flags again itself.
-		if (!arrested || !stunned) {
+		// A stunned or arrested hitman neither turns nor shoots; shootHero checks both flags again
+		// itself.
+		if (!arrested && !stunned) {
 			this.detectHero ();
 			this.shootHero ();
 		}

@@ -46,6 +46,26 @@ public class Play {
 		return WalkTo(3).Through("right up");
 	}
 
+	/// <summary>Through the station, taking the badge, gun and cuffs, and out to the road.</summary>
+	public Play ToRoad () {
+		return ToStation().WalkTo(5).WalkTo(-13).Type("100").Through("left up").Type("100").WalkTo(16).Through("right up");
+	}
+
+	/// <summary>On from the road to the strawberry field.</summary>
+	public Play ToField () {
+		return ToRoad().WalkTo(86).Through("left");
+	}
+
+	/// <summary>Waits west of the thug until it walks away east, then runs into its back.</summary>
+	public Play Arrest (string name) {
+		for (int i = 0; i < 3000 && Obj(name) != null && !Get<AI_Strawberry>(name).arrested; i++) {
+			Transform thug = Obj(name).transform;
+			bool away = thug.localScale.x < 0 && Hero.transform.position.x < thug.position.x;
+			Host.Do(away ? "1 right" : Hero.transform.position.x > 104 ? "1 left" : "1");
+		}
+		return this;
+	}
+
 	public static GameObject Obj (string name) { return Engine.FindAny(name); }
 	public static T Get<T> (string name) where T : class { return Engine.FindAny(name).GetComponent<T>(); }
 	public static Vector3 Pos (string name) { return Engine.FindAny(name).transform.position; }

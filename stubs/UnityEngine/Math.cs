@@ -78,6 +78,7 @@ namespace UnityEngine {
 	public static class Mathf {
 		public static float Abs (float f) { return Math.Abs(f); }
 		public static float Max (float a, float b) { return Math.Max(a, b); }
+		public static float Min (float a, float b) { return Math.Min(a, b); }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp(t, 0, 1); }
 	}

@@ -72,6 +72,8 @@ namespace UnityEngine {
 		const float Touch = 0.01f;
 		static readonly Vector2 gravity = new Vector2(0, -9.81f);
 		internal static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
+		/// <summary>The pairs that met while moving this step, though one may have moved on since.</summary>
+		static HashSet<(Collider2D, Collider2D)> met = new HashSet<(Collider2D, Collider2D)>();
 
 		static bool Overlaps (Collider2D a, Collider2D b, float slack) {
 			Vector2 amin = a.Min, amax = a.Max, bmin = b.Min, bmax = b.Max;
@@ -133,6 +135,7 @@ namespace UnityEngine {
 						: move.y > 0 ? new Vector2(0, s.Min.y - c.Max.y) : new Vector2(0, s.Max.y - c.Min.y);
 					if (Math.Abs(push.x) > Math.Abs(move.x) + 0.0001f || Math.Abs(push.y) > Math.Abs(move.y) + 0.0001f) continue;
 					b.transform.position += (Vector3)push;
+					met.Add((c, s));
 					b.velocity = move.x != 0 ? new Vector2(0, b.velocity.y) : new Vector2(b.velocity.x, 0);
 				}
 			}
@@ -145,7 +148,7 @@ namespace UnityEngine {
 				for (int j = i + 1; j < live.Count; j++) {
 					Collider2D a = live[i], c = live[j];
 					if ((!owner[a] && !owner[c]) || (owner[a] && owner[a] == owner[c])) continue;
-					if (Overlaps(a, c, Touch)) now.Add((a, c));
+					if (Overlaps(a, c, Touch) || met.Contains((a, c)) || met.Contains((c, a))) now.Add((a, c));
 				}
 			}
 			foreach (var pair in now) {
@@ -166,6 +169,7 @@ namespace UnityEngine {
 				Tell(pair.Item2, owner, "OnTriggerExit2D", pair.Item1);
 			}
 			touching = now;
+			met.Clear();
 		}
 
 		static Collision2D Hit (Collider2D other, Dictionary<Collider2D, Rigidbody2D> owner) {
