@@ -247,24 +247,23 @@ public static class Scenes {
 		Thug("strawberryThug2", level, 128, -0.75f, clear);
 	}
 
-	/// <summary>The field: bounds x 208..264, y 29..43. West of the entry a pit with a moving
-	/// platform across it and a thug spawner beyond; east the trigger event, the tag logger, a
+	/// <summary>The field: bounds x 208..264, y 29..43. West of the entry the pit, with a
+	/// moving platform in it and a thug spawner over it; east the trigger event, the tag logger, a
 	/// flame overhead and the hitman; the backgrounds behind.</summary>
 	static void StrawberryField () {
 		GameObject level = field;
-		Solid("westFloor", level, 194, 28, 12, 1);
 		Solid("floor", level, 244, 28, 72, 1);
-		GameObject westWall = Solid("wallWest", level, 187, 35, 1, 20);
-		westWall.tag = "barrier";
+		Solid("wallWest", level, 187, 35, 1, 20);
 		Solid("wallEast", level, 280.5f, 35, 1, 20);
-		Obj("pit", level, 204, 20, 12, 2, true, "Untagged", 0, typeof(Remover));
-		GameObject platform = Obj("platform", level, 201.5f, 28.25f, 3, 0.5f, false, "Untagged", Ground, typeof(Rigidbody2D), typeof(horizontalPlatform));
+		Obj("pit", level, 199, 20, 24, 2, true, "Untagged", 0, typeof(Remover));
+		GameObject platform = Obj("platform", level, 203.5f, 28.25f, 3, 0.5f, false, "Untagged", Ground, typeof(Rigidbody2D), typeof(horizontalPlatform));
 		Get<Rigidbody2D>(platform).isKinematic = true;
-		Get<horizontalPlatform>(platform).startPoint = Point("platformStart", level, 201.5f, 28.25f).transform;
+		Get<horizontalPlatform>(platform).startPoint = Point("platformStart", level, 203.5f, 28.25f).transform;
 		Get<horizontalPlatform>(platform).endPoint = Point("platformEnd", level, 206.5f, 28.25f).transform;
 		GameObject thug = Thug("strawberryThug", null, 0, 0, null);
 		thug.prefab = true;
-		var spawner = Obj("baddieSpawner", level, 193, 29.25f, 0, 0, false, "Untagged", 0, typeof(baddieSpawner), typeof(ParticleSystem));
+		// Drops its thugs into the pit, clear of the platform.
+		var spawner = Obj("baddieSpawner", level, 199, 31, 0, 0, false, "Untagged", 0, typeof(baddieSpawner), typeof(ParticleSystem));
 		Get<baddieSpawner>(spawner).enemy = thug;
 		var events = Obj("triggerEvent", level, 215, 29.5f, 2, 3, true, "invisElement", 0, typeof(triggerEvent));
 		States(events, "play>playing", "stop>Idle");
