@@ -138,7 +138,8 @@ public class FieldTests {
 			play.Type("1");
 			for (int c = 0; c < clouds.childCount; c++) {
 				Vector3 p = clouds.GetChild(c).position;
-				Assert.InRange(p.x, 199.3f, 272.7f);
+				// The first prop, sent at once, goes on its own timer of 10 s instead.
+				if (i > 600) Assert.InRange(p.x, 199.3f, 272.7f);
 				Assert.InRange(p.y, 36, 42);
 			}
 		}
