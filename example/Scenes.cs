@@ -6,7 +6,7 @@ using UnityEngine;
 public static class Scenes {
 	public const int Ground = 8, Hero = 9, Enemy = 10;
 	static GameObject gui, cam, hero, fader;
-	static GameObject front, station, road, field;
+	static GameObject front, station, road, field, building2, lair, banan;
 	static readonly Sprite arrow = new Sprite { name = "arrow" }, padlock = new Sprite { name = "lock" };
 	static progressStorage storage;
 
@@ -21,13 +21,19 @@ public static class Scenes {
 		station = Level("levelPoliceStation");
 		road = Level("levelRoadToStrawberry");
 		field = Level("levelStrawberry");
+		building2 = Level("levelstrawberryBuilding2");
+		lair = Level("moldyLair");
+		banan = Level("levelBananLevel");
 		PoliceStationFront();
 		PoliceStation();
 		RoadToStrawberry();
 		StrawberryField();
+		StrawberryBuilding2();
+		MoldyLair();
+		BananLevel();
 		storage.spawnPoint = front.transform.Find("spawnPoint");
 		storage.spawnLevel = storage.currentLevel = front;
-		foreach (GameObject level in new[] { station, road, field }) level.SetActive(false);
+		foreach (GameObject level in new[] { station, road, field, building2, lair, banan }) level.SetActive(false);
 	}
 
 	static GameObject Level (string name) { return Obj(name, null, 0, 0, 0, 0, false, "Untagged", 0); }
@@ -214,7 +220,7 @@ public static class Scenes {
 		Speaker("chiefDoleDebrief", level, 14, 29, 1, 1);
 		Obj("strawberryBaddie", level, 10, 29, 0, 0, false, "Untagged", 0, typeof(SpriteRenderer));
 		Obj("strawberryMoldy", level, 10, 29, 0, 0, false, "Untagged", 0, typeof(SpriteRenderer));
-		Get<PoliceStation>(level).tolevelBananLevel = Door("tolevelBananLevel", level, 12, 29, null, Point("bananEntry", level, 12, 29), 10, 5).gameObject;
+		Get<PoliceStation>(level).tolevelBananLevel = Door("tolevelBananLevel", level, 12, 29, banan, Point("fromStation", banan, 80, 71), 10, 5).gameObject;
 	}
 
 	/// <summary>The road: bounds x 87..137, y -0.5..32. The way on to the field is west; the
@@ -273,6 +279,9 @@ public static class Scenes {
 		var flame = Obj("flame", level, 222, 31.5f, 1, 1.4f, true, "Damage", 0, typeof(FireControl));
 		States(flame, "flameOn>burning", "idleOn>idle");
 		Hitman("strawberryHitman", level, 234, 29.25f);
+		Door("toBuilding2", level, 220, 29.5f, building2, Point("fromField", building2, 310, 80.5f), 10, 4);
+		level.AddComponent<levelStrawberry>().toMoldyLair = Door("toMoldyLair", level, 210, 29.5f, lair, Point("fromField", lair, 329, 277.5f), 10, 4).gameObject;
+		Get<enterArea>(Get<levelStrawberry>(level).toMoldyLair).locked = true;
 		Backgrounds(level);
 	}
 
@@ -314,5 +323,89 @@ public static class Scenes {
 		spawner.minSpeed = 4;
 		spawner.maxSpeed = 8;
 		spawner.startHot = true;
+	}
+
+	/// <summary>The building on the way to the lair: bounds x 302.2..387.5, y 75.8..300.</summary>
+	static void StrawberryBuilding2 () {
+		GameObject level = building2;
+		Solid("floor", level, 320, 79, 40, 1);
+		Solid("wallWest", level, 303, 85, 1, 12);
+		Solid("wallEast", level, 338, 85, 1, 12);
+		Door("toMoldyLair", level, 325, 80.5f, lair, Point("fromBuilding", lair, 329, 277.5f), 10, 4);
+	}
+
+	/// <summary>The lair: bounds x 323..351, y 277..284. The boss walks between its spots in the
+	/// east; west of where the hero comes in stand three switches, and beyond them the locked exit.</summary>
+	static void MoldyLair () {
+		GameObject level = lair;
+		var cleared = level.AddComponent<moldyLair>();
+		cleared.totalEnemies = 1;
+		Solid("floor", level, 335, 276, 50, 1);
+		Solid("wallWest", level, 312, 282, 1, 12);
+		Solid("wallEast", level, 358, 282, 1, 12);
+		cleared.toStrawStreet = Door("toStrawStreet", level, 316, 277.5f, field, Point("fromLair", field, 212, 29.5f), 12, 3).gameObject;
+		Get<enterArea>(cleared.toStrawStreet).locked = true;
+		cleared.wallSwitch = Obj("wallSwitch", level, 316, 280, 0, 0, false, "Untagged", 0, typeof(SpriteRenderer));
+
+		GameObject boss = Obj("moldyStrawberry", level, 344, 278.5f, 3, 4, true, "Untagged", Enemy, typeof(AudioSource), typeof(modlyStrawberryAI));
+		States(boss, "Toss>toss>ThrowBaddie", "Stomp>stomp>stompDamageOn,stompDamageOff", "Shock>shocked", "stopShock>Idle", "die>dead");
+		Obj("stompRange", boss, 0, 0, 6, 4, true, "Untagged", 0, typeof(moldyStomp));
+		Obj("stompDamage", boss, 0, -1.5f, 4.5f, 1, true, "Damage", 0, typeof(moldyStompDamage));
+		var moldy = Get<modlyStrawberryAI>(boss);
+		moldy.Stop = true;
+		moldy.startSpot = Point("startSpot", level, 344, 278.5f).transform;
+		moldy.walkToSpot = Point("walkToSpot", level, 340, 278.5f).transform;
+		moldy.throwSpot = Point("throwSpot", boss, -1.5f, 0).transform;
+		moldy.throwAt = hero.transform;
+		moldy.strawberryThrow = Get<Rigidbody2D>(MinionPrefab());
+		moldy.lControl = cleared;
+		moldy.moldClips = new[] { Clip("moldShock"), Clip("moldDie"), Clip("moldWalk"), Clip("moldToss"), Clip("moldStomp") };
+		moldy.labScene = Obj("labScene", level, 350, 281, 0, 0, false, "Untagged", 0, typeof(Animator));
+		moldy.moldyActiveRange = Obj("moldyStartRange", level, 337, 278.5f, 14, 6, true, "invisElement", 0, typeof(moldyStartRange));
+		Get<moldyStartRange>(moldy.moldyActiveRange).goMoldy = boss;
+		moldy.lightningTurrets = Obj("lightningTurrets", level, 344, 283, 0, 0, false, "Untagged", 0, typeof(lightningControl));
+		States(moldy.lightningTurrets, "start>firing", "stop>Idle");
+		Get<lightningControl>(moldy.lightningTurrets).moldyStrawberry = boss;
+		for (int i = 0; i < 3; i++) {
+			GameObject post = Obj("switch" + (i + 1), level, 327.75f - 0.75f * i, 277.75f, 0.5f, 2.5f, false, "Switch", 0, typeof(Switch));
+			var lever = Get<Switch>(post);
+			lever.Tags = new[] { "thrownBaddie" };
+			lever.switchOff = Point("switchOff", post, 0, 0).transform;
+			lever.switchOn = Point("switchOn", post, 0, 0).transform;
+			lever.switchOn.gameObject.SetActive(false);
+			lever.disableList = new[] { Point("cable", post, 0, 1.5f) };
+			lever.triggerObj = moldy.lightningTurrets;
+			lever.switchClips = new AudioClip[0];
+			Obj("switchControl", post, 0, 1.5f, 0.6f, 0.6f, false, "Switch", 0, typeof(switchControl));
+		}
+	}
+
+	/// <summary>The boss's minion, thrown nearly straight at its target.</summary>
+	static GameObject MinionPrefab () {
+		GameObject minion = Obj("thrownBaddie", null, 0, 0, 0, 0, false, "thrownBaddie", Enemy, typeof(Rigidbody2D), typeof(CircleCollider2D),
+			typeof(Animator), typeof(AudioSource), typeof(SpriteRenderer), typeof(baddieThrown));
+		minion.prefab = true;
+		Get<CircleCollider2D>(minion).radius = 0.3f;
+		Get<Rigidbody2D>(minion).mass = 0.5f;
+		Get<Rigidbody2D>(minion).gravityScale = 0.02f;
+		Get<baddieThrown>(minion).splatClip = Clip("splat");
+		Obj("body", minion, 0, 0, 0, 0, false, "Untagged", 0, typeof(ParticleSystem), typeof(SpriteRenderer));
+		return minion;
+	}
+
+	/// <summary>The Banan level behind the station: bounds x 75..158, y 72.41..72.55.</summary>
+	static void BananLevel () {
+		GameObject level = banan;
+		Solid("floor", level, 115, 69.5f, 90, 1);
+		Solid("wallWest", level, 70, 75, 1, 12);
+		Solid("wallEast", level, 160, 75, 1, 12);
+		Door("toStation", level, 76, 71, station, Point("fromBanan", station, 10, 29), 8, 1);
+		Speaker("Dax", level, 86, 71, 10, 0);
+		Speaker("daxAgain", level, 96, 71, 10, 1);
+		Speaker("daxLast", level, 106, 71, 10, 2);
+		Speaker("Tobin", level, 116, 71, 11, 0);
+		Speaker("tobinAgain", level, 126, 71, 11, 1);
+		Speaker("Ollie", level, 136, 71, 12, 0);
+		Speaker("Moe", level, 146, 71, 13, 0);
 	}
 }

@@ -54,6 +54,8 @@ public class modlyStrawberryAI : MonoBehaviour
 		lastStompTime = Time.time - this.throwPause;
 		if (Stop) {
 			firstStop = true;
+			// The first stopped frame counts the wait from here, not from time 0.
+			lastWaitTime = Time.time;
 		}
 		transform.position = this.startSpot.position;
 		labAnim = labScene.GetComponent<Animator> ();
@@ -88,11 +90,6 @@ public class modlyStrawberryAI : MonoBehaviour
 			if (firstStop) {
 				firstStop = false;
 				waitTime = 0;
-			}
-			// The walk timer restarts every 1.5 seconds, so one leg can never last longer than
-			// that. With speed 1 over 4 units it never gets past 0.375 and never reaches the end.
-			if (Mathf.Abs (Time.time - startTime) > 1.5f) {
-				startTime = Time.time;
 			}
 			float distCovered = (Time.time - startTime) * speed;
 			float fracJourney = distCovered / journeyLength;

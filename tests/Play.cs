@@ -66,6 +66,34 @@ public class Play {
 		return this;
 	}
 
+	/// <summary>On from the field through the building into the moldy lair.</summary>
+	public Play ToLair () {
+		return ToField().Type("100").WalkTo(218).Through("right up").Type("100").WalkTo(323).Through("right up").Type("100");
+	}
+
+	/// <summary>Stands in the boss's range in front of the switches and jumps over the next minion
+	/// about half a second before it arrives.</summary>
+	public Play Dodge () {
+		WalkTo(330.6f);
+		for (int i = 0; i < 1000; i++) {
+			Transform lair = Obj("moldyLair").transform, minion = null;
+			for (int c = 0; c < lair.childCount; c++) {
+				if (lair.GetChild(c).name == "thrownBaddie" && lair.GetChild(c).GetComponent<Collider2D>().enabled) minion = lair.GetChild(c);
+			}
+			if (minion != null) {
+				float dx = minion.transform.position.x - Hero.transform.position.x;
+				if (dx > 0 && dx < -minion.GetComponent<Rigidbody2D>().velocity.x * 0.45f) return Type("30 jump", "60");
+			}
+			Host.Do("1");
+		}
+		return this;
+	}
+
+	/// <summary>Dodges three minions into the three switches, and waits for the boss to die.</summary>
+	public Play BeatBoss () {
+		return ToLair().Dodge().Type("200").Dodge().Type("200").Dodge().Type("200");
+	}
+
 	public static GameObject Obj (string name) { return Engine.FindAny(name); }
 	public static T Get<T> (string name) where T : class { return Engine.FindAny(name).GetComponent<T>(); }
 	public static Vector3 Pos (string name) { return Engine.FindAny(name).transform.position; }
