@@ -399,7 +399,6 @@ public static class Scenes {
 		Solid("floor", level, 115, 69.5f, 90, 1);
 		Solid("wallWest", level, 70, 75, 1, 12);
 		Solid("wallEast", level, 160, 75, 1, 12);
-		Door("toStation", level, 76, 71, station, Point("fromBanan", station, 10, 29), 8, 1);
 		Speaker("Dax", level, 86, 71, 10, 0);
 		Speaker("daxAgain", level, 96, 71, 10, 1);
 		Speaker("daxLast", level, 106, 71, 10, 2);

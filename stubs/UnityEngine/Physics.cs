@@ -56,13 +56,10 @@ namespace UnityEngine {
 
 	public class Collision2D {
 		public GameObject gameObject;
-		public Collider2D collider;
-		public Transform transform { get { return gameObject.transform; } }
 	}
 
 	public struct RaycastHit2D {
 		public Collider2D collider;
-		public Vector2 point;
 		public float fraction;
 		public Transform transform { get { return collider ? collider.transform : null; } }
 		public static implicit operator bool (RaycastHit2D hit) { return hit.collider; }
@@ -173,7 +170,7 @@ namespace UnityEngine {
 		}
 
 		static Collision2D Hit (Collider2D other, Dictionary<Collider2D, Rigidbody2D> owner) {
-			return new Collision2D { collider = other, gameObject = owner[other] ? owner[other].gameObject : other.gameObject };
+			return new Collision2D { gameObject = owner[other] ? owner[other].gameObject : other.gameObject };
 		}
 
 		static void Tell (Collider2D c, Dictionary<Collider2D, Rigidbody2D> owner, string message, object arg) {
@@ -193,7 +190,7 @@ namespace UnityEngine {
 				if (!c.Live || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
 				float t0 = 0, t1 = 1;
 				if (!Slab(start.x, d.x, c.Min.x, c.Max.x, ref t0, ref t1) || !Slab(start.y, d.y, c.Min.y, c.Max.y, ref t0, ref t1)) continue;
-				if (t0 < best.fraction) best = new RaycastHit2D { collider = c, fraction = t0, point = start + d * t0 };
+				if (t0 < best.fraction) best = new RaycastHit2D { collider = c, fraction = t0 };
 			}
 			return best.collider ? best : new RaycastHit2D();
 		}
