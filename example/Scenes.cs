@@ -125,6 +125,12 @@ public static class Scenes {
 		return shot;
 	}
 
+	/// <summary>The collider on a strawberry's back that the cuffs arrest it by.</summary>
+	static void BackCatch (GameObject strawberry, float x) {
+		GameObject back = Obj("backCatch", strawberry, x, 0.1f, 0.3f, 1, false, "Catch", Enemy, typeof(arrestStrawberry));
+		Get<arrestStrawberry>(back).cuffClips = Get<arrestStrawberry>(back).arrestClips = new AudioClip[0];
+	}
+
 	/// <summary>A strawberry thug walking left, its front and back colliders sticking out.</summary>
 	static GameObject Thug (string name, GameObject parent, float x, float y, levelController counter) {
 		GameObject thug = Obj(name, parent, x, y, 1, 1.5f, false, "BadStrawberry", Enemy, typeof(Rigidbody2D), typeof(AI_Strawberry));
@@ -133,8 +139,7 @@ public static class Scenes {
 		Point("heroCheck", thug, -4, 0);
 		Point("groundCheck", thug, 0, -0.9f);
 		Obj("frontAttack", thug, -0.6f, 0.1f, 0.3f, 1, false, "Damage", Enemy, typeof(strawberryAttack));
-		GameObject back = Obj("backCatch", thug, 0.6f, 0.1f, 0.3f, 1, false, "Catch", Enemy, typeof(arrestStrawberry));
-		Get<arrestStrawberry>(back).cuffClips = Get<arrestStrawberry>(back).arrestClips = new AudioClip[0];
+		BackCatch(thug, 0.6f);
 		var ai = Get<AI_Strawberry>(thug);
 		ai.groundLayers = 1 << Ground;
 		ai.heroLayer = 1 << Hero;
@@ -294,8 +299,7 @@ public static class Scenes {
 		GameObject gun = Obj("Gun", hitman, 0.8f, 0.2f, 0, 0, false, "Untagged", 0, typeof(strawGun));
 		Get<strawGun>(gun).strawberry = Get<Rigidbody2D>(ShotPrefab("strawberryShot", 0));
 		Get<strawGun>(gun).shotClips = new AudioClip[0];
-		GameObject back = Obj("backCatch", hitman, -0.6f, 0.1f, 0.3f, 1, false, "Catch", Enemy, typeof(arrestStrawberry));
-		Get<arrestStrawberry>(back).cuffClips = Get<arrestStrawberry>(back).arrestClips = new AudioClip[0];
+		BackCatch(hitman, -0.6f);
 		Get<strawberryHitman>(hitman).heroLayer = 1 << Hero;
 	}
 

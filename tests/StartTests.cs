@@ -19,7 +19,7 @@ public class StartTests {
 	[Fact]
 	public void HeroSpawnsAboveSpawnPointWithCameraTrackAndFade () {
 		var play = new Play(false).Type("1 return", "1");
-		Assert.Equal(Pos("spawnPoint").y + 1, Play.Hero.transform.position.y, 2);
+		Assert.Equal(Play.Pos("spawnPoint").y + 1, Play.Hero.transform.position.y, 2);
 		Assert.Equal(1f, Play.Get<GUITexture>("_screenFader").color.a, 1);
 		Assert.Equal(12f, Camera.main.orthographicSize);
 		var control = Play.Get<CameraControl>("CameraMain");
@@ -33,6 +33,4 @@ public class StartTests {
 		Assert.Equal(0f, Play.Get<GUITexture>("_screenFader").color.a);
 		Assert.Equal(-0.5f, Play.Hero.transform.position.y, 2);
 	}
-
-	static Vector3 Pos (string name) { return Play.Pos(name); }
 }

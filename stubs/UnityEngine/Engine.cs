@@ -43,15 +43,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>An object by name or path, active or not, in the scene.</summary>
-		public static GameObject FindAny (string name) {
-			string[] parts = name.Split('/');
-			foreach (GameObject go in objects) {
-				if (go.name != parts[0] || go.prefab) continue;
-				Transform t = parts.Length == 1 ? go.transform : go.transform.Find(string.Join("/", parts, 1, parts.Length - 1));
-				if (t != null) return t.gameObject;
-			}
-			return null;
-		}
+		public static GameObject FindAny (string name) { return GameObject.Find(name, false); }
 
 		/// <summary>Destroys the scene and builds scene index level in its place.</summary>
 		public static void LoadScene (int level) {

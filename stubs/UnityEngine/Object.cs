@@ -149,14 +149,18 @@ namespace UnityEngine {
 		public Collider2D collider2D { get { return GetComponent<Collider2D>(); } }
 
 		/// <summary>An active object by name, "a/b" path or "/root/child" path.</summary>
-		public static GameObject Find (string name) {
+		public static GameObject Find (string name) { return Find(name, true); }
+
+		/// <summary>With activeOnly, as Find; else any object in the scene, active or not.</summary>
+		internal static GameObject Find (string name, bool activeOnly) {
 			string[] parts = name.TrimStart('/').Split('/');
 			string rest = string.Join("/", parts, 1, parts.Length - 1);
 			foreach (GameObject go in Engine.objects.ToArray()) {
-				if (go.name != parts[0] || !go.activeInHierarchy) continue;
+				bool shown = activeOnly ? go.activeInHierarchy : !go.transform.root.gameObject.prefab;
+				if (go.name != parts[0] || !shown) continue;
 				if (name.StartsWith("/") && go.transform.parent != null) continue;
 				Transform t = rest.Length == 0 ? go.transform : go.transform.Find(rest);
-				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+				if (t != null && (!activeOnly || t.gameObject.activeInHierarchy)) return t.gameObject;
 			}
 			return null;
 		}
