@@ -29,7 +29,7 @@ public class MoveTests {
 		var play = new Play().Type("1 jump", "30 jump");
 		float full = Y;
 		Assert.True(full > 0.5f);
-		play.Type("1 jump", "5");
+		play.Type("1", "1 jump", "5");
 		Assert.True(Y < full, "a second press in the air does not jump again");
 		play.Type("60", "1 jump", "20");
 		Assert.True(Y < full - 0.5f, "letting go while rising cuts the jump short");

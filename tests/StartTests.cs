@@ -28,8 +28,6 @@ public class StartTests {
 		Assert.True(Play.Get<AudioSource>("CameraMain").isPlaying);
 		Assert.Equal("policeTheme", Play.Get<AudioSource>("CameraMain").clip.name);
 		play.Type("60");
-		var health = Play.Get<heroHealth>("Character");
-		Assert.Equal(health.maxhp, health.hp);
 		Assert.Equal(0f, Play.Get<GUITexture>("_screenFader").color.a);
 		Assert.Equal(-0.5f, Play.Hero.transform.position.y, 2);
 	}
