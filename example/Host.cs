@@ -38,7 +38,7 @@ public class Host {
 			Screen.width = int.Parse(words[1]);
 			Screen.height = int.Parse(words[2]);
 		} else if (words[0] == "show") {
-			Show(words[1]);
+			Show(string.Join(" ", words.Skip(1)));
 		} else {
 			int frames = int.Parse(words[0]);
 			for (int i = 0; i < frames && !quit; i++) {

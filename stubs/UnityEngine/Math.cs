@@ -49,9 +49,8 @@ namespace UnityEngine {
 	}
 
 	public struct Quaternion {
-		public Vector3 euler;
 		public static Quaternion identity { get { return new Quaternion(); } }
-		public static Quaternion Euler (Vector3 e) { return new Quaternion { euler = e }; }
+		public static Quaternion Euler (Vector3 e) { return new Quaternion(); }
 		public static Quaternion Euler (float x, float y, float z) { return Euler(new Vector3(x, y, z)); }
 	}
 

@@ -55,8 +55,7 @@ namespace UnityEngine {
 	}
 
 	public class ParticleSystem : Component {
-		public bool isPlaying;
-		public void Play (bool withChildren = true) { isPlaying = true; }
+		public void Play (bool withChildren = true) { }
 	}
 
 	public class Renderer : Component {
