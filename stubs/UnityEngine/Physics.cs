@@ -20,8 +20,8 @@ namespace UnityEngine {
 
 		internal virtual Vector2 Extent { get { return Vector2.zero; } }
 		internal bool Live { get { return enabled && !destroyed && gameObject.activeInHierarchy; } }
-		internal Vector2 Min { get { Vector2 c = transform.position; return c - Half; } }
-		internal Vector2 Max { get { Vector2 c = transform.position; return c + Half; } }
+		internal Vector2 Min { get { return (Vector2)transform.position - Half; } }
+		internal Vector2 Max { get { return (Vector2)transform.position + Half; } }
 		Vector2 Half { get { Vector3 s = transform.lossyScale; return new Vector2(Math.Abs(Extent.x * s.x), Math.Abs(Extent.y * s.y)) / 2; } }
 
 		/// <summary>The nearest Rigidbody2D on this object or above it.</summary>
