@@ -14,6 +14,7 @@ public class baddieSpawner : MonoBehaviour {
 	private GameObject[] spawnedEnemies = new GameObject[5];	// Array to keep track of spawned enemies
 	
 	void Start () {
+		spawnedEnemies = new GameObject[maxNumberOfSpawns];	// One slot for each enemy allowed
 		Spawn(index);
 	}
 	

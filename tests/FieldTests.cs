@@ -87,11 +87,13 @@ public class FieldTests {
 
 	[Fact]
 	public void SpawnerSendsOneThugAtATimeUpToItsMaximumAndThePitRemovesThem () {
-		var play = new Play().ToField();
+		var play = new Play();
+		Play.Get<baddieSpawner>("baddieSpawner").maxNumberOfSpawns = 6;
+		play.ToField();
 		var spawner = Play.Obj("baddieSpawner").transform;
 		int seen = 0;
 		float gone = -10;
-		for (int i = 0; i < 1500; i++) {
+		for (int i = 0; i < 3000; i++) {
 			int before = spawner.childCount;
 			play.Type("1");
 			Assert.InRange(spawner.childCount, 0, 1);
@@ -101,7 +103,7 @@ public class FieldTests {
 				Assert.True(Time.time - gone >= 3, "the next thug comes spawnDelay after the last is gone");
 			}
 		}
-		Assert.Equal(3, seen);
+		Assert.Equal(6, seen);
 		Assert.Equal(0, spawner.childCount);
 	}
 
