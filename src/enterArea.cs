@@ -118,7 +118,9 @@ public class enterArea : boardChanger {
 	}
 	
 	void turnOffIndicator() {
-		indicator.SetActive(false);
+		if (indicator != null) {
+			indicator.SetActive(false);
+		}
 	}
 	
 	void turnOnIndicator() {

@@ -20,6 +20,7 @@ public class StationTests {
 		Assert.True(Play.Get<GUITexture>("_screenFader").color.a > 0.9f);
 		play.Type("10 left up");
 		Assert.Same(Play.Obj("levelPoliceStation"), Play.Storage.currentLevel);
+		Play.Get<enterArea>("toFront").indicator = null;
 		play.WalkTo(-11).Type("100").Through("left up");
 		Assert.Same(Play.Obj("levelpoliceStationFront"), Play.Storage.currentLevel);
 		Assert.Equal(Play.Pos("fromStation").x, Hero.transform.position.x, 1);
