@@ -179,7 +179,8 @@ public class AI_Strawberry : toon
 		anim.SetTrigger ("stun");
 		stunned = true;
 		yield return new WaitForSeconds (stunLength);
-		if (this.transform.Find ("frontAttack")) {
+		// An arrest during the stun keeps the front attack off.
+		if (!arrested && this.transform.Find ("frontAttack")) {
 			this.transform.Find ("frontAttack").gameObject.SetActive (true);
 		}
 		anim.SetTrigger ("free");

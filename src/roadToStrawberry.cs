@@ -18,11 +18,13 @@ public class roadToStrawberry : levelController {
 	
 	// Update is called once per frame
 	void Update () {
-		// Clears raise phase once per clear; the talk changes only when phase is 1, then the flag
-		// resets for the next wave.
+		// Clears raise phase once per clear; the talk changes only when phase is 1, and the flags
+		// reset for the next wave.
 		if(phaseChange){
-			if(enemiesCleared && phase == 1){
-				toon.setcurrConv(1);
+			if(enemiesCleared){
+				if(phase == 1){
+					toon.setcurrConv(1);
+				}
 				phaseChange = false;
 				enemiesCleared = false;
 			}

@@ -33,13 +33,14 @@ public class triggerEvent : MonoBehaviour {
 
 	#region scene triggers
 	private void triggerScene() {
+		StopCoroutine("stopScene");
 		triggered = true;
 		anim.SetTrigger(triggerString);		
 	}
 
 	IEnumerator stopScene () {
-		// Cleared before the wait so re-entering during the delay can trigger again, though the
-		// pending "stop" still fires.
+		// Cleared before the wait so re-entering during the delay can trigger again; that cancels
+		// the pending "stop".
 		triggered = false;
 		yield return new WaitForSeconds(waitForSec);
 
