@@ -8,12 +8,12 @@ public class roadToStrawberry : levelController {
 	/// <summary>
 	/// Index into the character array for the conversation owner.
 	/// </summary>
-	int apple = 2;
+	int charNum = 2;
 	// Use this for initialization
 	void Start () {
 		GameObject gui = GameObject.Find ("_GUI");
 		charStorage = gui.GetComponent <_characterStorage> ();
-		toon = charStorage.arrChar[apple];
+		toon = charStorage.arrChar[charNum];
 	}
 	
 	// Update is called once per frame
