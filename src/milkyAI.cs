@@ -22,8 +22,8 @@ public class milkyAI: textOverhead
 
 	void Awake ()
 	{
-		GameObject GUI = GameObject.Find ("_GUI") as GameObject;
-		progStorage = GUI.GetComponent<progressStorage> ();
+		GameObject gui = GameObject.Find ("_GUI");
+		progStorage = gui.GetComponent<progressStorage> ();
 		anim = this.gameObject.GetComponent<Animator> ();
 		// The number 7 picks this character's slot in the shared portrait and conversation data.
 		this.charNum = 7;

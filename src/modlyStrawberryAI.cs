@@ -44,8 +44,8 @@ public class modlyStrawberryAI : MonoBehaviour
 	
 	void Start ()
 	{
-		GameObject GUI = GameObject.Find ("_GUI") as GameObject;
-		progStorage = GUI.GetComponent<progressStorage> ();
+		GameObject gui = GameObject.Find ("_GUI");
+		progStorage = gui.GetComponent<progressStorage> ();
 		startTime = Time.time;
 		journeyLength = Vector2.Distance (startSpot.position, walkToSpot.position);
 		anim = GetComponent<Animator> ();
