@@ -32,10 +32,8 @@ public class baddieSpawner : MonoBehaviour {
 			index++;
 			
 			// Grab the particle system and blast it, to give a smoke effect when the enemy spawns
-			ParticleSystem particle;
 			ParticleSystem[] particles = this.GetComponentsInChildren<ParticleSystem>();
-	    		foreach(ParticleSystem system in particles){
-	    			particle = (ParticleSystem) system;
+	    		foreach(ParticleSystem particle in particles){
 	    			particle.Play();
 	    			// Only the first particle system found among the children plays the smoke.
 	    			break;
