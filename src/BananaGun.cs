@@ -52,12 +52,12 @@ public class BananaGun : MonoBehaviour {
 	float Fire(){
 		anim.SetTrigger ("Shoot");
 		if (playerCtrl.facingRight) {
-			Rigidbody2D bananaIns = Instantiate (banana, transform.position, Quaternion.Euler (new Vector3 (0.0f, 0.0f, 0.0f))) as Rigidbody2D;
+			Rigidbody2D bananaIns = Instantiate (banana, transform.position, Quaternion.identity) as Rigidbody2D;
 			bananaIns.velocity = new Vector2 (speed, 0);
 			// Shots are parented to the current level, so they go away with that room.
 			bananaIns.transform.parent = progStorage.currentLevel.transform; 
 		} else {
-			Rigidbody2D bananaIns = Instantiate (banana, transform.position, Quaternion.Euler (new Vector3 (0.0f, 0.0f, 0.0f))) as Rigidbody2D;
+			Rigidbody2D bananaIns = Instantiate (banana, transform.position, Quaternion.identity) as Rigidbody2D;
 			// Flipped on x so the sprite faces left when fired leftward.
 			bananaIns.transform.localScale = new Vector3(-1.0f,1.0f,1.0f);
 			bananaIns.velocity = new Vector2(-speed,0);

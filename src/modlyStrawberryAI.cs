@@ -188,7 +188,7 @@ public class modlyStrawberryAI : MonoBehaviour
 		Vector3 diff = this.throwSpot.position - this.throwAt.position;
 		diff = diff * -1;
 		diff = (diff / this.throwSpeed);
-		Rigidbody2D strawberryClone = (Rigidbody2D)Instantiate (strawberryThrow, throwSpot.position, Quaternion.Euler (new Vector3 (0, 0, 0)));
+		Rigidbody2D strawberryClone = (Rigidbody2D)Instantiate (strawberryThrow, throwSpot.position, Quaternion.identity);
 		strawberryClone.AddForce (new Vector2 (diff.x, diff.y) * throwForce);
 		strawberryClone.transform.parent = this.transform.parent;
 	}

@@ -25,10 +25,10 @@ public class strawGun : MonoBehaviour {
 	/// </summary>
 	public float Fire() {
 		if (sHitman.facingRight) {
-			Rigidbody2D instance = Instantiate (strawberry, transform.position, Quaternion.Euler (new Vector3 (0, 0, 0))) as Rigidbody2D;
+			Rigidbody2D instance = Instantiate (strawberry, transform.position, Quaternion.identity) as Rigidbody2D;
 			instance.velocity = new Vector2 (speed, 0);
 		} else {
-			Rigidbody2D instance = Instantiate (strawberry, transform.position, Quaternion.Euler (new Vector3 (0, 0, 0))) as Rigidbody2D;
+			Rigidbody2D instance = Instantiate (strawberry, transform.position, Quaternion.identity) as Rigidbody2D;
 			// Mirrors the projectile sprite so it faces left along with its velocity.
 			instance.transform.localScale = new Vector3 (-1, 1, 1);
 			instance.velocity = new Vector2 (-speed, 0);
