@@ -52,7 +52,7 @@ public class heroHealth : MonoBehaviour {
 	
 	void Start () {
 		// Spawns one unit above the spawn point so the hero is not placed inside the ground.
-		progStorage.spawnVect = progStorage.spawnPoint.position + new Vector3(0,1.0f,0);
+		progStorage.spawnVect = progStorage.spawnPoint.position + Vector3.up;
 		StartCoroutine("SpawnHero");
 	}
 	

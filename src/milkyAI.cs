@@ -56,7 +56,7 @@ public class milkyAI: textOverhead
 			// dialogue.
 			progStorage.spawnPoint = transform;
 			// The respawn point is one unit above this character.
-			progStorage.spawnVect = transform.position + new Vector3 (0, 1, 0);
+			progStorage.spawnVect = transform.position + Vector3.up;
 			progStorage.spawnLevel = this.spawnLevel;
 			progStorage.spawnZoom = GameObject.Find ("CameraMain").GetComponent<Camera> ().orthographicSize;
 			progStorage.spawnTrack = GameObject.Find ("CameraMain").GetComponent<CameraControl> ().currentTrack;

@@ -17,7 +17,7 @@ public class FieldTests {
 		Assert.True(Play.Obj("talkRange/indicatearrow").activeSelf);
 		play.Type("1 fire", "1");
 		Assert.Same(Play.Obj("levelRoadToStrawberry"), Play.Storage.spawnLevel);
-		Assert.Equal(Play.Pos("milky") + new Vector3(0, 1, 0), Play.Storage.spawnVect);
+		Assert.Equal(Play.Pos("milky") + Vector3.up, Play.Storage.spawnVect);
 		Assert.Equal(2, Play.Storage.spawnTrack);
 		Assert.Equal("Slim:\r\nWho are you?", Play.Get<GUIText>("words").text);
 		play.Type("1 fire", "1");
