@@ -307,7 +307,7 @@ public static class Scenes {
 	static void Backgrounds (GameObject level) {
 		GameObject backs = Obj("backgrounds", level, 236, 36, 0, 0, false, "Untagged", 0, typeof(Background));
 		var layers = new Transform[3];
-		for (int i = 0; i < 3; i++) layers[i] = Obj("layer" + i, backs, 0, 0, 0, 0, false, "Untagged", 0, typeof(SpriteRenderer)).transform;
+		for (int i = 0; i < layers.Length; i++) layers[i] = Obj("layer" + i, backs, 0, 0, 0, 0, false, "Untagged", 0, typeof(SpriteRenderer)).transform;
 		var background = Get<Background>(backs);
 		background.backgrounds = layers;
 		background.parallaxScale = 0.5f;
