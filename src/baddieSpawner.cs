@@ -11,7 +11,7 @@ public class baddieSpawner : MonoBehaviour {
 	private int index = 0;					// Index of spawned enemies array
 	public int maxNumberOfSpawns = 3;		// How many enemies are allowed to spawn from this battle point
 	public float spawnDelay = 3f;			// How long until the enemy spawns
-	private GameObject[] spawnedEnemies = new GameObject[5];	// Array to keep track of spawned enemies
+	private GameObject[] spawnedEnemies;	// Array to keep track of spawned enemies
 	
 	void Start () {
 		spawnedEnemies = new GameObject[maxNumberOfSpawns];	// One slot for each enemy allowed
